@@ -1,0 +1,18 @@
+[System.Serializable]
+public partial class billboard : UnityEngine.MonoBehaviour
+{
+	public billboard ()
+	{
+	}
+	public virtual void Start ()
+	{
+	}
+	public virtual void Update ()
+	{
+		// Re-aims forward axis at target each frame, following it as either moves.
+		this.transform.LookAt (target);
+	}
+	public virtual void Main ()
+	{
+	}
+}
