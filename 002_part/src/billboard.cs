@@ -1,6 +1,7 @@
 [System.Serializable]
 public partial class billboard : UnityEngine.MonoBehaviour
 {
+	public UnityEngine.Transform target;
 	public billboard ()
 	{
 	}

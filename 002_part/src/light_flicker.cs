@@ -1,6 +1,7 @@
 [System.Serializable]
 public partial class light_flicker : UnityEngine.MonoBehaviour
 {
+	public UnityEngine.Light FlashingLight;
 	public light_flicker ()
 	{
 	}

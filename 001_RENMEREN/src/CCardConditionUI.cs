@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CCardConditionUI : CWizComponent
+{
+    public CanvasGroup Fade;
+    public CGameCondition Condition;
+}

@@ -1,0 +1,5 @@
+public class CDeckUI : CWizComponent
+{
+    // Cards dealt per second.
+    public float DealSpeed = 4;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CGameCondition : ScriptableObject
+{
+    public bool IsDisaster;
+}

@@ -1,0 +1,4 @@
+public class CSettings
+{
+    public CCampaign Campaign = new CCampaign();
+}

@@ -1,0 +1,4 @@
+public class CStarmapZone : CWizComponent
+{
+    public int Level;
+}

@@ -1,0 +1,9 @@
+public class CardBase
+{
+    public ICardDef Def;
+
+    public CardBase(ICardDef inDef)
+    {
+        Def = inDef;
+    }
+}

@@ -1,0 +1,11 @@
+public static class Constants
+{
+    public enum SequencePriority
+    {
+        Zero,
+        One,
+        Two,
+        Three,
+        Four
+    }
+}

@@ -1,0 +1,4 @@
+public interface ICardDef
+{
+    CardBase GenerateCard();
+}

@@ -1,0 +1,9 @@
+public static class SessionSettings
+{
+    public enum SecondaryConditionType
+    {
+        Gold,
+        Research,
+        Mana
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SoColorSettingsDef : ScriptableObject
+{
+    public Color Primary;
+}

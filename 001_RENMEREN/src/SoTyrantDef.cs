@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SoTyrantDef : ScriptableObject
+{
+    public CRaceDef RaceDef;
+}
