@@ -7,7 +7,7 @@ using Xunit;
 public class ScreenTests : SceneTest
 {
     [Fact]
-    public void CentringMovesToTheCentreOverOneSecondOnlyWhenAsked()
+    public void CentringMovesToTheCentreAndBackOverOneSecondOnlyWhenAsked()
     {
         var obj = New<CCenterableObject>();
         obj.SetAnimToCenter(false);
@@ -19,6 +19,10 @@ public class ScreenTests : SceneTest
         Assert.Equal(new Vector3(0, 50, 0), obj.transform.localPosition);
         Play(0.5f);
         Assert.Equal(new Vector3(0, 100, 0), obj.transform.localPosition);
+
+        obj.SetAnimToCenter(false);
+        Play(1);
+        Assert.Equal(Vector3.zero, obj.transform.localPosition);
     }
 
     [Fact]

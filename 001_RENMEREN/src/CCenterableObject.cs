@@ -4,6 +4,7 @@ using DG.Tweening;
 public class CCenterableObject : MonoBehaviour
 {
     bool mAnimToCenter; 
+    Vector3 mHomePos;
 
 	public void SetAnimToCenter(bool inVal)
     {
@@ -11,7 +12,10 @@ public class CCenterableObject : MonoBehaviour
         if(mAnimToCenter == inVal)
             return;
         
-        transform.DOLocalMove(new Vector3(0,100,0), 1.0f);  
+        mAnimToCenter = inVal;
+        if(inVal)
+            mHomePos = transform.localPosition;
+        transform.DOLocalMove(inVal ? new Vector3(0,100,0) : mHomePos, 1.0f);  
     }
 
 
